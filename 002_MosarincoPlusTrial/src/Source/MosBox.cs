@@ -77,7 +77,7 @@ namespace MosarincoPlus {
                 using (Graphics g2 = Graphics.FromImage(dst)) {
                     g2.DrawImage(src, 0, 0, src.Width, src.Height);//元の画像を描画
                     MosInfo[] infos = project.GetCurrentInfosFast();
-                    if (enableMosaic && MainForm.EditMode.NONE == project.editMode) {//モード:(NONE) かつ モザイク処理が有効ならモザイク描画を実行
+                    if (enableMosaic && MainForm.EditMode.TOOL_VIEW == project.editMode) {//モード:(NONE) かつ モザイク処理が有効ならモザイク描画を実行
                         DrawMosaic(g2, src, infos);
                     } else {//それ以外はアウトライン描画のみ描画
                         if (project.allLayerPreview) {
@@ -141,7 +141,7 @@ namespace MosarincoPlus {
             } else {
                 g.DrawPath(new Pen((project.NumCurLayer == info.layer) ? Color.Red : Color.Blue), path);
             }
-            if (MainForm.EditMode.NONE != project.editMode && info.layer == project.NumCurLayer) {
+            if (MainForm.EditMode.TOOL_VIEW != project.editMode && info.layer == project.NumCurLayer) {
                 foreach (BPoint point in info.node.polylist) {
                     path = new GraphicsPath();
                     GraphicsPath paintPath = new GraphicsPath();
@@ -343,7 +343,7 @@ namespace MosarincoPlus {
         /// <param name="project">プロジェクト情報</param>
         public bool OnMouseDown(PointF p, MosProject project) {
             whileEvent = false;
-            if (project.editMode == MainForm.EditMode.NONE) { return false;}
+            if (project.editMode == MainForm.EditMode.TOOL_VIEW) { return false;}
             start = new PointF((p.X - boxRectangle.Left) / project.scaling, (p.Y - boxRectangle.Top) / project.scaling);
             end = start;
             if (project.editMode == MainForm.EditMode.TOOL_DRAW) {
@@ -409,7 +409,7 @@ namespace MosarincoPlus {
         /// <param name="p">マウスの現在座標</param>
         /// <param name="project">作業プロジェクト</param>
         public bool OnMouseMove(Point p, MosProject project) {
-            if (project.editMode == MainForm.EditMode.NONE) { return false; }
+            if (project.editMode == MainForm.EditMode.TOOL_VIEW) { return false; }
             if (!whileEvent) { return false; }
             end = new PointF((p.X - boxRectangle.Left) / project.scaling, (p.Y - boxRectangle.Top) / project.scaling);
             return true;
