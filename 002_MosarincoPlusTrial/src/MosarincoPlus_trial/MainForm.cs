@@ -95,9 +95,9 @@ namespace MosarincoPlus
         #region initialize
         public MainForm()
         {
+            toolBox = new MosBezTool(this);
             InitializeComponent();
             MosLanguage.Init();
-            toolBox = new MosBezTool(this);
 
             SetEnableAll(false);
 
