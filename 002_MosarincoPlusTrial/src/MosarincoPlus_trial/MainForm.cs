@@ -1163,7 +1163,7 @@ namespace MosarincoPlus
             if (project != null &&
                 mosBox != null)
             {
-                project.editMode = mode;
+                project.SetEditMode(mode);
                 this.RefreshImageOnly();
             }
         }
