@@ -335,28 +335,19 @@ namespace Mosarinco
                         int right = HermitianOperation(now[0].right, now[1].right, ratio);
                         int bottom = HermitianOperation(now[0].bottom, now[1].bottom, ratio);
 
-                        int rotLow;
-                        int rotHigh;
+                        int rotFrom = now[0].rotation;
+                        int rotTo = now[1].rotation;
 
-                        if (now[0].rotation > now[1].rotation)
+                        if (rotFrom > rotTo && rotFrom - rotTo > 180)
                         {
-                            rotLow = now[1].rotation;
-                            rotHigh = now[0].rotation;
+                            rotTo += 360;
                         }
-                        else
+                        else if (rotTo - rotFrom > 180)
                         {
-                            rotLow = now[0].rotation;
-                            rotHigh = now[1].rotation;
+                            rotFrom += 360;
                         }
 
-                        if (rotHigh - rotLow > 180)
-                        {
-                            int tmp = rotLow + 360;
-                            rotLow = rotHigh;
-                            rotHigh = tmp;
-                        }
-
-                        int rotation = HermitianOperation(rotLow, rotHigh, ratio);
+                        int rotation = HermitianOperation(rotFrom, rotTo, ratio);
 
                         return new MosInfo(new Rectangle(left, top, right - left, bottom - top), size, type, rotation % 360);
                     }
