@@ -166,7 +166,7 @@ namespace Mosarinco
             else
             {
                 Point center = new Point(info.rect.Left + info.rect.Width / 2, info.rect.Top + info.rect.Height / 2);
-                double maxL = (info.rect.Width > info.rect.Height) ? info.rect.Width : info.rect.Height;
+                double maxL = Math.Sqrt(info.rect.Width * info.rect.Width + info.rect.Height * info.rect.Height);
                 float sr = (float)Math.Sin(ToRadian(info.rotation));
                 float cr = (float)Math.Cos(ToRadian(info.rotation));
                 float a = info.rect.Width / 2;
