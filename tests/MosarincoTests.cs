@@ -1,0 +1,404 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Mosarinco.Tests
+{
+    // Mosarinco trial: each job through MainForm as a user drives it.
+    public class MosarincoJobs : Window
+    {
+        List<MosLayer> Layers
+        {
+            get { return F<List<MosLayer>>("layers"); }
+        }
+
+        decimal Field(string name)
+        {
+            return F<NumericUpDown>(name + "Numeric").Value;
+        }
+
+        string Node(int frame, int layer = 0)
+        {
+            MosNode n = Layers[layer].GetThisFrameNode(frame);
+            return n == null ? null : n.ToString().Trim();
+        }
+
+        void Show()
+        {
+            Show(new MainForm());
+        }
+
+        List<string> New(string folder)
+        {
+            return New("newProjectNToolStripMenuItem", folder);
+        }
+
+        void Open(int frames = 10, int width = 64, int height = 48)
+        {
+            Show();
+            New(Ui.Frames(frames, width, height));
+        }
+
+        [Fact]
+        public void Start_OpensTheMainWindowWithoutAProject()
+        {
+            Show();
+            Assert.True(form.Visible);
+            Assert.True(F<ToolStripItem>("newProjectNToolStripMenuItem").Enabled);
+            Assert.False(F<ToolStripItem>("editEToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void NewProject_LoadsTheFramesWithOneLayerAtFrameZero()
+        {
+            Open(3);
+            Assert.Equal(3, F<Bitmap[]>("images").Length);
+            Assert.Single(Layers);
+            Assert.Equal(2, F<TrackBar>("frameBar").Maximum);
+            Assert.Equal(0, Frame);
+            Assert.Equal("1 / 1", F<Label>("layerNoNum").Text);
+            Assert.True(F<ToolStripItem>("editEToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void NewProject_RefusesAFolderWithoutImagesOrWithSizesThatDiffer()
+        {
+            Show();
+            string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(empty);
+            Assert.Equal(new[] { "No images" }, New(empty));
+
+            string mixed = Ui.Frames(2, 16, 16);
+            File.Copy(Path.Combine(Ui.Frames(1, 8, 8), "f000.png"), Path.Combine(mixed, "f005.png"));
+            Assert.Equal(new[] { "The size of these images are different." }, New(mixed));
+            Assert.Null(F<Bitmap[]>("images"));
+            Assert.False(F<ToolStripItem>("editEToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void DrawNode_LeftDragSetsTheRectangleAndAnEditedFieldChangesIt()
+        {
+            Open();
+            Drag(40, 30, 10, 10);
+            Assert.Equal("0:10,10,40,30,0", Node(0));
+            Assert.Equal(new decimal[] { 10, 10, 40, 30 }, new[] { Field("left"), Field("top"), Field("right"), Field("bottom") });
+
+            Ui.Enter(F<NumericUpDown>("leftNumeric"), 50);
+            Assert.Equal("0:40,10,50,30,0", Node(0));
+        }
+
+        [Fact]
+        public void MoveAndRotate_MiddleDragMovesTheNodeAndRightDragRotatesIt()
+        {
+            Open();
+            Drag(10, 10, 40, 30);
+            Mouse("Down", MouseButtons.Middle, 14, 11);
+            Mouse("Move", MouseButtons.Middle, 24, 16);
+            Assert.Equal("0:20,15,50,35,0", Node(0));
+
+            Mouse("Down", MouseButtons.Right, 114, 31);
+            Mouse("Move", MouseButtons.Right, 114, 21);
+            Assert.Equal("0:20,15,50,35,10", Node(0));
+            Assert.Equal(10, Field("rotation"));
+        }
+
+        [Fact]
+        public void Frames_SliderFieldSkipsAndNodeJumps()
+        {
+            Open(150, 8, 8);
+            TrackBar bar = F<TrackBar>("frameBar");
+            bar.Value = 5;
+            Ui.Call(bar, "OnScroll", EventArgs.Empty);
+            Assert.Equal(5, F<NumericUpDown>("frameNumeric").Value);
+            Go(7);
+            Assert.Equal(7, Frame);
+
+            var skips = new[] { "plus100FramesToolStripMenuItem2", "plus100FramesToolStripMenuItem2", "minus10framesToolStripMenuItem1",
+                "minus100FramesToolStripMenuItem3", "plus10framesToolStripMenuItem", "minus100FramesToolStripMenuItem3" };
+            var seen = new List<int>();
+            foreach (string s in skips)
+            {
+                Click(s);
+                seen.Add(Frame);
+            }
+            Assert.Equal(new[] { 107, 149, 139, 39, 49, 0 }, seen);
+
+            Layers[0].SetNode(3, 0, 0, 4, 4, 0);
+            Layers[0].SetNode(8, 0, 0, 4, 4, 0);
+            Go(5);
+            Click("nextNodeToolStripMenuItem");
+            Assert.Equal(8, Frame);
+            F<Button>("prevNodeButton").PerformClick();
+            Assert.Equal(3, Frame);
+        }
+
+        [Fact]
+        public void Interpolation_TheChosenKindAndZeroLoopShapeTheFramesBetweenNodes()
+        {
+            Open(8);
+            Layers[0].SetNode(0, 0, 0, 10, 10, 0);
+            Layers[0].SetNode(4, 40, 0, 50, 10, 0);
+            ComboBox kind = F<ComboBox>("interpolationCombo");
+            var left = new List<decimal>();
+            for (int i = 0; i < 3; i++)
+            {
+                kind.SelectedIndex = i;
+                Go(1);
+                left.Add(Field("left"));
+                Go(0);
+            }
+            Assert.Equal(new decimal[] { 0, 10, 6 }, left);
+
+            Go(6);
+            Assert.Equal(0, Field("right"));
+            F<CheckBox>("checkZeroLoop").Checked = true;
+            Assert.Equal(20, Field("left"));
+        }
+
+        [Fact]
+        public void Layers_CreateNextPrevAndNextPastTheLastCreatesOne()
+        {
+            Open();
+            Click("createNewLayerToolStripMenuItem");
+            Assert.Equal("2 / 2", F<Label>("layerNoNum").Text);
+            Click("prevLayerToolStripMenuItem");
+            Assert.Equal("1 / 2", F<Label>("layerNoNum").Text);
+            F<Button>("nextLayerButton").PerformClick();
+            Click("nextLayerToolStripMenuItem");
+            Assert.Equal("3 / 3", F<Label>("layerNoNum").Text);
+            Drag(0, 0, 8, 8);
+            Assert.Null(Node(0, 0));
+            Assert.Equal("0:0,0,8,8,0", Node(0, 2));
+        }
+
+        [Fact]
+        public void Layers_DeleteAsksFirstAndRefusesTheLastLayer()
+        {
+            Open();
+            Assert.Equal(new[] { "This is a last layer" }, Ui.Modal(() => Click("deleteLayerToolStripMenuItem")));
+            Click("createNewLayerToolStripMenuItem");
+            Ui.Modal(() => Click("deleteLayerToolStripMenuItem"), "No");
+            Assert.Equal(2, Layers.Count);
+            Ui.Modal(() => Click("deleteLayerToolStripMenuItem"), "Yes");
+            Assert.Single(Layers);
+            Assert.Equal("1 / 1", F<Label>("layerNoNum").Text);
+        }
+
+        [Fact]
+        public void Layers_UpAndDownSwapTheCurrentLayerWithItsNeighbour()
+        {
+            Open();
+            Drag(0, 0, 8, 8);
+            Click("createNewLayerToolStripMenuItem");
+            Click("downLayerToolStripMenuItem");
+            Assert.Equal("1 / 2", F<Label>("layerNoNum").Text);
+            Assert.Null(Node(0, 0));
+            Assert.NotNull(Node(0, 1));
+            Click("upLayerToolStripMenuItem");
+            Assert.Equal("2 / 2", F<Label>("layerNoNum").Text);
+            Assert.NotNull(Node(0, 0));
+        }
+
+        [Fact]
+        public void Layers_SizeAndTypeBelongToTheCurrentLayerAndShowAllDrawsEveryLayer()
+        {
+            Open();
+            Drag(0, 0, 8, 8);
+            Click("createNewLayerToolStripMenuItem");
+            Drag(20, 20, 30, 30);
+            F<NumericUpDown>("mosaicSizeNum").Value = 8;
+            F<ComboBox>("mosaicTypeCombo").SelectedIndex = 1;
+            Assert.Equal(new[] { 16, 8 }, new[] { Layers[0].size, Layers[1].size });
+            Assert.Equal(new[] { 0, 1 }, new[] { Layers[0].type, Layers[1].type });
+            Click("prevLayerToolStripMenuItem");
+            Assert.Equal(16, F<NumericUpDown>("mosaicSizeNum").Value);
+
+            MosBox box = F<MosBox>("mosBox");
+            Assert.Single(Ui.Get<MosInfo[]>(box, "mosInfo"));
+            Click("showAllLayersToolStripMenuItem");
+            Assert.Equal(2, Ui.Get<MosInfo[]>(box, "mosInfo").Length);
+        }
+
+        [Fact]
+        public void Preview_DrawsMosaicCellsInsteadOfTheOutline()
+        {
+            Open();
+            Drag(8, 8, 24, 24);
+            Bitmap shown = Ui.Get<Bitmap>(F<MosBox>("mosBox"), "backbuff");
+            Assert.Equal(Color.FromArgb(8, 8, 0), shown.GetPixel(10, 10));
+            Assert.Equal(Color.FromArgb(24, 24, 0), shown.GetPixel(20, 20));
+
+            Click("showPreviewToolStripMenuItem");
+            Assert.Equal(Color.FromArgb(255, 0, 0), shown.GetPixel(8, 15));
+            Assert.Equal(Color.FromArgb(10, 10, 0), shown.GetPixel(10, 10));
+        }
+
+        [Fact]
+        public void Edit_CopyCutPasteClippedToTheImageAndDeleteNode()
+        {
+            Open();
+            Drag(10, 10, 40, 30);
+            Click("copyToolStripMenuItem");
+            Assert.Equal("10,10,40,30,0", Clipboard.GetText());
+            Go(1);
+            Click("pasteToolStripMenuItem");
+            Assert.Equal("1:10,10,40,30,0", Node(1));
+
+            Click("deleteNodeToolStripMenuItem");
+            Assert.Null(Node(1));
+            Clipboard.SetDataObject("-10,-10,20,20,5", true);
+            Click("pasteToolStripMenuItem");
+            Assert.Equal("1:0,0,20,20,5", Node(1));
+            Clipboard.SetDataObject("not a node", true);
+            Click("pasteToolStripMenuItem");
+            Assert.Equal("1:0,0,20,20,5", Node(1));
+
+            Go(0);
+            Click("cutRectToolStripMenuItem");
+            Assert.Null(Node(0));
+            Assert.Equal("10,10,40,30,0", Clipboard.GetText());
+        }
+
+        RepeatCopyDialog RepeatCopy(string src, string length, string trg, string copies)
+        {
+            Click("repeatCopyToolStripMenuItem");
+            RepeatCopyDialog d = F<RepeatCopyDialog>("rcDialog");
+            Ui.Get<TextBox>(d, "txtSrcStartFrame").Text = src;
+            Ui.Get<TextBox>(d, "txtLoopLength").Text = length;
+            Ui.Get<TextBox>(d, "txtTrgStartFrame").Text = trg;
+            Ui.Get<TextBox>(d, "txtCopies").Text = copies;
+            return d;
+        }
+
+        [Fact]
+        public void RepeatCopy_CopiesTheLoopToTheTargetAsManyTimesAsAsked()
+        {
+            Open();
+            Drag(0, 0, 8, 8);
+            Go(1);
+            Drag(2, 2, 9, 9);
+            RepeatCopyDialog d = RepeatCopy("0", "2", "4", "2");
+            Ui.Get<Button>(d, "btnOK").PerformClick();
+            Assert.Equal("4:0,0,8,8,0 5:2,2,9,9,0 6:0,0,8,8,0 7:2,2,9,9,0", string.Join(" ", new[] { Node(4), Node(5), Node(6), Node(7) }));
+            Assert.True(d.IsDisposed);
+            Assert.Null(F<RepeatCopyDialog>("rcDialog"));
+        }
+
+        [Fact]
+        public void RepeatCopy_RefusesBadValuesAndCancelCopiesNothing()
+        {
+            Open();
+            Drag(0, 0, 8, 8);
+            var said = new List<string>();
+            foreach (var v in new[] { new[] { "0", "11", "4", "1" }, new[] { "0", "0", "4", "1" }, new[] { "10", "2", "4", "1" },
+                new[] { "0", "2", "4", "-1" }, new[] { "0", "two", "4", "1" } })
+            {
+                RepeatCopyDialog d = RepeatCopy(v[0], v[1], v[2], v[3]);
+                said.AddRange(Ui.Modal(() => Ui.Get<Button>(d, "btnOK").PerformClick()));
+                Assert.False(d.IsDisposed);
+                Ui.Get<Button>(d, "btnCancel").PerformClick();
+                Assert.True(d.IsDisposed);
+            }
+            Assert.Equal(new[] { "Loop length is too long", "Loop length is too long", "Wring value", "Wring value", "Input error" }, said);
+            Assert.Single(Layers[0].nodes);
+        }
+
+        [Fact]
+        public void RepeatCopy_AllLayersOnlyFirstNodeAndNothingPastTheLastFrame()
+        {
+            Open();
+            Drag(0, 0, 8, 8);
+            Go(1);
+            Drag(2, 2, 9, 9);
+            Click("createNewLayerToolStripMenuItem");
+            Go(0);
+            Drag(1, 1, 5, 5);
+            RepeatCopyDialog d = RepeatCopy("0", "2", "6", "3");
+            Ui.Get<CheckBox>(d, "checkAllLayers").Checked = true;
+            Ui.Get<CheckBox>(d, "checkOnlyFirst").Checked = true;
+            Ui.Get<Button>(d, "btnOK").PerformClick();
+            Assert.Equal(new[] { 0, 1, 6, 8 }, Layers[0].nodes.ConvertAll(n => n.frame));
+            Assert.Equal(new[] { 0, 6, 8 }, Layers[1].nodes.ConvertAll(n => n.frame));
+        }
+
+        [Fact]
+        public void SaveAsSaveAndOpen_BringTheLayersAndNodesBack()
+        {
+            Open();
+            Drag(10, 10, 40, 30);
+            Click("createNewLayerToolStripMenuItem");
+            F<NumericUpDown>("mosaicSizeNum").Value = 8;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mosar");
+            F<SaveFileDialog>("saveFileDialog").FileName = file;
+            Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
+            Assert.Equal("MOSARINCO0003", File.ReadAllLines(file)[0]);
+
+            Layers[0].SetNode(3, 1, 2, 3, 4, 5);
+            Click("saveProjectToolStripMenuItem");
+            F<OpenFileDialog>("openFileDialog").FileName = file;
+            Ui.Modal(() => Click("openProjectToolStripMenuItem"), "Yes", "Open");
+            Assert.Equal(2, Layers.Count);
+            Assert.Equal(new[] { "0:10,10,40,30,0", "3:1,2,3,4,5" }, new[] { Node(0), Node(3) });
+            Assert.Equal(8, Layers[1].size);
+            Assert.True(F<ToolStripItem>("saveProjectToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void Open_RefusesUnsupportedFilesMissingFoldersAndBrokenLayersOrNodes()
+        {
+            Show();
+            string folder = Ui.Frames(2, 16, 16);
+            var said = new List<string>();
+            foreach (string text in new[] { "MOSARINCO0002\n" + folder + "\n0\n", "MOSARINCO0003\n" + folder + "-gone\n0\n",
+                "MOSARINCO0003\n" + folder + "\n1\n1,0,1,0,0\n", "MOSARINCO0003\n# comment\n" + folder + "\n1\n16,0,1,0,1\n0:1,1,5,5,400\n" })
+            {
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mosar");
+                File.WriteAllText(file, text);
+                F<OpenFileDialog>("openFileDialog").FileName = file;
+                said.Add(Ui.Modal(() => Click("openProjectToolStripMenuItem"), "Open")[1]);
+                Assert.Null(F<Bitmap[]>("images"));
+            }
+            Assert.Equal(new[] { "Unsupported file", "This image folder is not found", "Failed at layer1", "Node is broken" }, said);
+        }
+
+        [Fact]
+        public void CloseAndExit_EachAskFirst()
+        {
+            Open();
+            Ui.Modal(() => Click("closeProjectToolStripMenuItem"), "No");
+            Assert.NotNull(F<Bitmap[]>("images"));
+            Assert.Equal(new[] { "Do you CLOSE this project?" }, Ui.Modal(() => Click("closeProjectToolStripMenuItem"), "Yes"));
+            Assert.Null(F<Bitmap[]>("images"));
+
+            Ui.Modal(() => Click("exitApplicationToolStripMenuItem"), "No");
+            Assert.False(form.IsDisposed);
+            Assert.Equal(new[] { "Do you EXIT application?" }, Ui.Modal(() => Click("exitApplicationToolStripMenuItem"), "Yes"));
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void Output_ShowsOnlyTheTrialNotice()
+        {
+            Open();
+            Assert.Equal(new[] { "You cannot use Output method.\nThis is trial version." }, Ui.Modal(() => Click("outputToolStripMenuItem")));
+        }
+
+        [Fact]
+        public void About_ShowsTheIconAndTheVersion()
+        {
+            Show();
+            string version = null;
+            Image icon = null;
+            Ui.Modal(() => Click("aboutToolStripMenuItem"), f =>
+            {
+                version = Ui.Get<Label>(f, "labelVersion").Text;
+                icon = Ui.Get<PictureBox>(f, "picIcon").Image;
+            });
+            Assert.Equal("0.6.0.1", version);
+            Assert.NotNull(icon);
+        }
+    }
+}
