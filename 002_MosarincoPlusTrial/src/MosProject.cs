@@ -535,7 +535,7 @@ namespace MosarincoPlus
 				node.polylist.RemoveAt(vertexIndex);
 				layer.SetNode(node);
 
-				if (selectedEdge < node.polylist.Count) {
+				if (selectedEdge >= node.polylist.Count) {
 					selectedEdge--;
 				}
 			}
