@@ -42,6 +42,7 @@ namespace MosarincoPlus
             btnGetTrgFrame.Text = MosLanguage.RCGet;
             labelTrgStartFrame.Text = MosLanguage.RCTrgStartFrame;
             labelCopies.Text = MosLanguage.RCCopies;
+            grpOption.Text = MosLanguage.RCAdvancedOption;
             // button
             checkAllLayers.Text = MosLanguage.RCAllLayersCopy;
             checkOnlyFirst.Text = MosLanguage.RCOnlyFirstNode;
