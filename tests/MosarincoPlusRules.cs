@@ -67,7 +67,7 @@ namespace MosarincoPlus.Tests
             };
             foreach (string[] c in cases)
             {
-                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mosar");
+                string file = Ui.NewPath(".mosar");
                 if (c[0] != null) File.WriteAllText(file, c[0]);
                 Exception e = Assert.ThrowsAny<Exception>(() => new MosProject().OpenProject(file));
                 Assert.Equal(c[1], e.Message);

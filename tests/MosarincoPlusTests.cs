@@ -104,7 +104,7 @@ namespace MosarincoPlus.Tests
         public void NewProject_RefusesAFolderWithoutImagesOrWithSizesThatDiffer()
         {
             Show();
-            string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string empty = Ui.NewPath("");
             Directory.CreateDirectory(empty);
             Assert.Equal(new[] { "FAILED : No images" }, New(empty));
 
@@ -416,7 +416,7 @@ namespace MosarincoPlus.Tests
             Project.GetCurrentLayer().SetNode(Shape(2, 1.5f, 2, 3, 4));
             Click("createNewLayerToolStripMenuItem");
             F<NumericUpDown>("mosaicSizeNum").Value = 8;
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mosar");
+            string file = Ui.NewPath(".mosar");
             F<SaveFileDialog>("saveFileDialog").FileName = file;
             Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
             var xml = new XmlDocument();
@@ -477,7 +477,7 @@ namespace MosarincoPlus.Tests
         [Fact]
         public void Language_EachParamReplacesItsTextAndWithoutTheFileTheEnglishStays()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string dir = Ui.NewPath("");
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "language.xml"),
                 "<mosarinco-language><param name=\"FileMenu\" value=\"Fichier\" /><param name=\"editmenu\" value=\"Edition\" />"

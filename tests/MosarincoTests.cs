@@ -67,7 +67,7 @@ namespace Mosarinco.Tests
         public void NewProject_RefusesAFolderWithoutImagesOrWithSizesThatDiffer()
         {
             Show();
-            string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string empty = Ui.NewPath("");
             Directory.CreateDirectory(empty);
             Assert.Equal(new[] { "No images" }, New(empty));
 
@@ -331,7 +331,7 @@ namespace Mosarinco.Tests
             Drag(10, 10, 40, 30);
             Click("createNewLayerToolStripMenuItem");
             F<NumericUpDown>("mosaicSizeNum").Value = 8;
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mosar");
+            string file = Ui.NewPath(".mosar");
             F<SaveFileDialog>("saveFileDialog").FileName = file;
             Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
             Assert.Equal("MOSARINCO0003", File.ReadAllLines(file)[0]);
@@ -355,7 +355,7 @@ namespace Mosarinco.Tests
             foreach (string text in new[] { "MOSARINCO0002\n" + folder + "\n0\n", "MOSARINCO0003\n" + folder + "-gone\n0\n",
                 "MOSARINCO0003\n" + folder + "\n1\n1,0,1,0,0\n", "MOSARINCO0003\n# comment\n" + folder + "\n1\n16,0,1,0,1\n0:1,1,5,5,400\n" })
             {
-                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mosar");
+                string file = Ui.NewPath(".mosar");
                 File.WriteAllText(file, text);
                 F<OpenFileDialog>("openFileDialog").FileName = file;
                 said.Add(Ui.Modal(() => Click("openProjectToolStripMenuItem"), "Open")[1]);

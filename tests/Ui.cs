@@ -98,10 +98,24 @@ static class Ui
         return null;
     }
 
+    // The files of the tests' last run are removed with their folder when a new run starts.
+    static readonly string Root = Path.Combine(Path.GetTempPath(), "mosarinco-tests");
+
+    static Ui()
+    {
+        if (Directory.Exists(Root)) Directory.Delete(Root, true);
+        Directory.CreateDirectory(Root);
+    }
+
+    public static string NewPath(string ending)
+    {
+        return Path.Combine(Root, Guid.NewGuid().ToString("N") + ending);
+    }
+
     // A new folder of frames; the pixel at (x, y) of frame i is (x, y, 40 * i) so each cell's source shows.
     public static string Frames(int count, int width, int height)
     {
-        string dir = Path.Combine(Path.GetTempPath(), "mosframes-" + Guid.NewGuid().ToString("N"));
+        string dir = NewPath("");
         Directory.CreateDirectory(dir);
         for (int i = 0; i < count; i++)
         {
