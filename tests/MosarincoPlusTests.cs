@@ -24,7 +24,7 @@ namespace MosarincoPlus.Tests
             get { return F<MosBezTool>("toolBox"); }
         }
 
-        string Node(int frame, int layer = 0)
+        protected override string Node(int frame, int layer = 0)
         {
             MosNode n = Project.LayerList[layer].GetCurrentNode(frame);
             return n == null ? null : n.ToString().Trim().Replace("\n", " ");
@@ -41,7 +41,27 @@ namespace MosarincoPlus.Tests
             return node;
         }
 
-        void Show()
+        protected override bool HasProject
+        {
+            get { return Project != null; }
+        }
+
+        protected override string Version
+        {
+            get { return "1.0.0"; }
+        }
+
+        protected override string[] Skips
+        {
+            get { return new[] { "plus10framesToolStripMenuItem", "minus10framesToolStripMenuItem", "plus100FramesToolStripMenuItem", "minus100FramesToolStripMenuItem" }; }
+        }
+
+        protected override void Key(int frame)
+        {
+            Project.GetCurrentLayer().SetNode(Shape(frame, 1, 1));
+        }
+
+        protected override void Show()
         {
             Environment.CurrentDirectory = Shipped;
             Show(new MainForm());
@@ -52,7 +72,7 @@ namespace MosarincoPlus.Tests
             return New("newProjectToolStripMenuItem", folder);
         }
 
-        void Open(int frames = 10, int width = 64, int height = 48)
+        protected override void Open(int frames = 10, int width = 64, int height = 48)
         {
             Show();
             New(Ui.Frames(frames, width, height));
@@ -202,36 +222,6 @@ namespace MosarincoPlus.Tests
         }
 
         [Fact]
-        public void Frames_SliderFieldSkipsAndNodeJumps()
-        {
-            Open(150, 8, 8);
-            TrackBar bar = F<TrackBar>("frameBar");
-            bar.Value = 5;
-            Ui.Call(bar, "OnScroll", EventArgs.Empty);
-            Assert.Equal(5, Project.NumCurFrame);
-            Go(7);
-            Assert.Equal(7, Project.NumCurFrame);
-
-            var skips = new[] { "plus100FramesToolStripMenuItem", "plus100FramesToolStripMenuItem", "minus10framesToolStripMenuItem",
-                "minus100FramesToolStripMenuItem", "plus10framesToolStripMenuItem", "minus100FramesToolStripMenuItem" };
-            var seen = new List<int>();
-            foreach (string s in skips)
-            {
-                Click(s);
-                seen.Add(Project.NumCurFrame);
-            }
-            Assert.Equal(new[] { 107, 149, 139, 39, 49, 0 }, seen);
-
-            Project.GetCurrentLayer().SetNode(Shape(3, 1, 1));
-            Project.GetCurrentLayer().SetNode(Shape(8, 1, 1));
-            Go(5);
-            Click("nextNodeToolStripMenuItem");
-            Assert.Equal(8, Frame);
-            F<Button>("prevNodeButton").PerformClick();
-            Assert.Equal(3, Frame);
-        }
-
-        [Fact]
         public void Interpolation_TheChosenKindAndZeroLoopShapeTheFramesBetweenNodes()
         {
             Open(8);
@@ -271,34 +261,6 @@ namespace MosarincoPlus.Tests
             F<Button>("nextLayerButton").PerformClick();
             Click("nextLayerToolStripMenuItem");
             Assert.Equal("4 / 4", F<Label>("layerNoNum").Text);
-        }
-
-        [Fact]
-        public void Layers_DeleteAsksFirstAndRefusesTheLastLayer()
-        {
-            Open();
-            Assert.Equal(new[] { "FAILED : This is a last layer" }, Ui.Modal(() => Click("deleteLayerToolStripMenuItem")));
-            Click("createNewLayerToolStripMenuItem");
-            Ui.Modal(() => Click("deleteLayerToolStripMenuItem"), "No");
-            Assert.Equal(2, Project.NumLayers);
-            Ui.Modal(() => Click("deleteLayerToolStripMenuItem"), "Yes");
-            Assert.Equal(1, Project.NumLayers);
-            Assert.Equal("1 / 1", F<Label>("layerNoNum").Text);
-        }
-
-        [Fact]
-        public void Layers_UpAndDownSwapTheCurrentLayerWithItsNeighbour()
-        {
-            Open();
-            Project.GetCurrentLayer().SetNode(Shape(0, 1, 1));
-            Click("createNewLayerToolStripMenuItem");
-            Click("downLayerToolStripMenuItem");
-            Assert.Equal("1 / 2", F<Label>("layerNoNum").Text);
-            Assert.Null(Node(0, 0));
-            Assert.NotNull(Node(0, 1));
-            Click("upLayerToolStripMenuItem");
-            Assert.Equal("2 / 2", F<Label>("layerNoNum").Text);
-            Assert.NotNull(Node(0, 0));
         }
 
         [Fact]
@@ -367,24 +329,13 @@ namespace MosarincoPlus.Tests
             Assert.StartsWith("<node frame=\"0\">", Clipboard.GetText());
         }
 
-        RepeatCopyDialog RepeatCopy(string src, string length, string trg, string copies)
-        {
-            Click("repeatCopyToolStripMenuItem");
-            RepeatCopyDialog d = F<RepeatCopyDialog>("rcDialog");
-            Ui.Get<TextBox>(d, "txtSrcStartFrame").Text = src;
-            Ui.Get<TextBox>(d, "txtLoopLength").Text = length;
-            Ui.Get<TextBox>(d, "txtTrgStartFrame").Text = trg;
-            Ui.Get<TextBox>(d, "txtCopies").Text = copies;
-            return d;
-        }
-
         [Fact]
         public void RepeatCopy_CopiesTheLoopToTheTargetAsManyTimesAsAsked()
         {
             Open();
             Project.GetCurrentLayer().SetNode(Shape(0, 1, 1));
             Project.GetCurrentLayer().SetNode(Shape(1, 2, 2));
-            RepeatCopyDialog d = RepeatCopy("0", "2", "4", "2");
+            Form d = RepeatCopy("0", "2", "4", "2");
             Assert.Equal(MosLanguage.RCRepeatCopy, Ui.Get<Button>(d, "btnOK").Text);
             Ui.Get<Button>(d, "btnOK").PerformClick();
             Assert.Equal(new[] { 0, 1, 4, 5, 6, 7 }, Project.GetCurrentLayer().nodes.ConvertAll(n => n.frame));
@@ -400,7 +351,7 @@ namespace MosarincoPlus.Tests
             var said = new List<string>();
             foreach (var v in new[] { new[] { "0", "11", "4", "1" }, new[] { "10", "2", "4", "1" }, new[] { "0", "two", "4", "1" } })
             {
-                RepeatCopyDialog d = RepeatCopy(v[0], v[1], v[2], v[3]);
+                Form d = RepeatCopy(v[0], v[1], v[2], v[3]);
                 said.AddRange(Ui.Modal(() => Ui.Get<Button>(d, "btnOK").PerformClick()));
                 Ui.Get<Button>(d, "btnCancel").PerformClick();
                 Assert.True(d.IsDisposed);
@@ -434,44 +385,6 @@ namespace MosarincoPlus.Tests
             Click("saveProjectToolStripMenuItem");
             xml.Load(file);
             Assert.Null(xml.SelectSingleNode("//node"));
-        }
-
-        [Fact]
-        public void CloseAndExit_EachAskFirst()
-        {
-            Open();
-            Ui.Modal(() => Click("closeProjectToolStripMenuItem"), "No");
-            Assert.NotNull(Project);
-            Assert.Equal(new[] { "Do you CLOSE this project?" }, Ui.Modal(() => Click("closeProjectToolStripMenuItem"), "Yes"));
-            Assert.Null(Project);
-            Assert.False(Tools.Visible);
-
-            Ui.Modal(() => Click("exitApplicationToolStripMenuItem"), "No");
-            Assert.False(form.IsDisposed);
-            Assert.Equal(new[] { "Do you EXIT application?" }, Ui.Modal(() => Click("exitApplicationToolStripMenuItem"), "Yes"));
-            Assert.True(form.IsDisposed);
-        }
-
-        [Fact]
-        public void Output_ShowsOnlyTheTrialNotice()
-        {
-            Open();
-            Assert.Equal(new[] { "You cannot use Output method.\nThis is trial version." }, Ui.Modal(() => Click("outputToolStripMenuItem")));
-        }
-
-        [Fact]
-        public void About_ShowsTheIconAndTheVersion()
-        {
-            Show();
-            string version = null;
-            Image icon = null;
-            Ui.Modal(() => Click("aboutToolStripMenuItem"), f =>
-            {
-                version = Ui.Get<Label>(f, "labelVersion").Text;
-                icon = Ui.Get<PictureBox>(f, "picIcon").Image;
-            });
-            Assert.Equal("1.0.0", version);
-            Assert.NotNull(icon);
         }
 
         [Fact]

@@ -20,13 +20,33 @@ namespace Mosarinco.Tests
             return F<NumericUpDown>(name + "Numeric").Value;
         }
 
-        string Node(int frame, int layer = 0)
+        protected override string Node(int frame, int layer = 0)
         {
             MosNode n = Layers[layer].GetThisFrameNode(frame);
             return n == null ? null : n.ToString().Trim();
         }
 
-        void Show()
+        protected override bool HasProject
+        {
+            get { return F<Bitmap[]>("images") != null; }
+        }
+
+        protected override string Version
+        {
+            get { return "0.6.0.1"; }
+        }
+
+        protected override string[] Skips
+        {
+            get { return new[] { "plus10framesToolStripMenuItem", "minus10framesToolStripMenuItem1", "plus100FramesToolStripMenuItem2", "minus100FramesToolStripMenuItem3" }; }
+        }
+
+        protected override void Key(int frame)
+        {
+            Layers[F<int>("currentLayer")].SetNode(frame, 0, 0, 4, 4, 0);
+        }
+
+        protected override void Show()
         {
             Show(new MainForm());
         }
@@ -36,7 +56,7 @@ namespace Mosarinco.Tests
             return New("newProjectNToolStripMenuItem", folder);
         }
 
-        void Open(int frames = 10, int width = 64, int height = 48)
+        protected override void Open(int frames = 10, int width = 64, int height = 48)
         {
             Show();
             New(Ui.Frames(frames, width, height));
@@ -106,36 +126,6 @@ namespace Mosarinco.Tests
         }
 
         [Fact]
-        public void Frames_SliderFieldSkipsAndNodeJumps()
-        {
-            Open(150, 8, 8);
-            TrackBar bar = F<TrackBar>("frameBar");
-            bar.Value = 5;
-            Ui.Call(bar, "OnScroll", EventArgs.Empty);
-            Assert.Equal(5, F<NumericUpDown>("frameNumeric").Value);
-            Go(7);
-            Assert.Equal(7, Frame);
-
-            var skips = new[] { "plus100FramesToolStripMenuItem2", "plus100FramesToolStripMenuItem2", "minus10framesToolStripMenuItem1",
-                "minus100FramesToolStripMenuItem3", "plus10framesToolStripMenuItem", "minus100FramesToolStripMenuItem3" };
-            var seen = new List<int>();
-            foreach (string s in skips)
-            {
-                Click(s);
-                seen.Add(Frame);
-            }
-            Assert.Equal(new[] { 107, 149, 139, 39, 49, 0 }, seen);
-
-            Layers[0].SetNode(3, 0, 0, 4, 4, 0);
-            Layers[0].SetNode(8, 0, 0, 4, 4, 0);
-            Go(5);
-            Click("nextNodeToolStripMenuItem");
-            Assert.Equal(8, Frame);
-            F<Button>("prevNodeButton").PerformClick();
-            Assert.Equal(3, Frame);
-        }
-
-        [Fact]
         public void Interpolation_TheChosenKindAndZeroLoopShapeTheFramesBetweenNodes()
         {
             Open(8);
@@ -172,34 +162,6 @@ namespace Mosarinco.Tests
             Drag(0, 0, 8, 8);
             Assert.Null(Node(0, 0));
             Assert.Equal("0:0,0,8,8,0", Node(0, 2));
-        }
-
-        [Fact]
-        public void Layers_DeleteAsksFirstAndRefusesTheLastLayer()
-        {
-            Open();
-            Assert.Equal(new[] { "This is a last layer" }, Ui.Modal(() => Click("deleteLayerToolStripMenuItem")));
-            Click("createNewLayerToolStripMenuItem");
-            Ui.Modal(() => Click("deleteLayerToolStripMenuItem"), "No");
-            Assert.Equal(2, Layers.Count);
-            Ui.Modal(() => Click("deleteLayerToolStripMenuItem"), "Yes");
-            Assert.Single(Layers);
-            Assert.Equal("1 / 1", F<Label>("layerNoNum").Text);
-        }
-
-        [Fact]
-        public void Layers_UpAndDownSwapTheCurrentLayerWithItsNeighbour()
-        {
-            Open();
-            Drag(0, 0, 8, 8);
-            Click("createNewLayerToolStripMenuItem");
-            Click("downLayerToolStripMenuItem");
-            Assert.Equal("1 / 2", F<Label>("layerNoNum").Text);
-            Assert.Null(Node(0, 0));
-            Assert.NotNull(Node(0, 1));
-            Click("upLayerToolStripMenuItem");
-            Assert.Equal("2 / 2", F<Label>("layerNoNum").Text);
-            Assert.NotNull(Node(0, 0));
         }
 
         [Fact]
@@ -262,17 +224,6 @@ namespace Mosarinco.Tests
             Assert.Equal("10,10,40,30,0", Clipboard.GetText());
         }
 
-        RepeatCopyDialog RepeatCopy(string src, string length, string trg, string copies)
-        {
-            Click("repeatCopyToolStripMenuItem");
-            RepeatCopyDialog d = F<RepeatCopyDialog>("rcDialog");
-            Ui.Get<TextBox>(d, "txtSrcStartFrame").Text = src;
-            Ui.Get<TextBox>(d, "txtLoopLength").Text = length;
-            Ui.Get<TextBox>(d, "txtTrgStartFrame").Text = trg;
-            Ui.Get<TextBox>(d, "txtCopies").Text = copies;
-            return d;
-        }
-
         [Fact]
         public void RepeatCopy_CopiesTheLoopToTheTargetAsManyTimesAsAsked()
         {
@@ -280,7 +231,7 @@ namespace Mosarinco.Tests
             Drag(0, 0, 8, 8);
             Go(1);
             Drag(2, 2, 9, 9);
-            RepeatCopyDialog d = RepeatCopy("0", "2", "4", "2");
+            Form d = RepeatCopy("0", "2", "4", "2");
             Ui.Get<Button>(d, "btnOK").PerformClick();
             Assert.Equal("4:0,0,8,8,0 5:2,2,9,9,0 6:0,0,8,8,0 7:2,2,9,9,0", string.Join(" ", new[] { Node(4), Node(5), Node(6), Node(7) }));
             Assert.True(d.IsDisposed);
@@ -296,7 +247,7 @@ namespace Mosarinco.Tests
             foreach (var v in new[] { new[] { "0", "11", "4", "1" }, new[] { "0", "0", "4", "1" }, new[] { "10", "2", "4", "1" },
                 new[] { "0", "2", "4", "-1" }, new[] { "0", "two", "4", "1" } })
             {
-                RepeatCopyDialog d = RepeatCopy(v[0], v[1], v[2], v[3]);
+                Form d = RepeatCopy(v[0], v[1], v[2], v[3]);
                 said.AddRange(Ui.Modal(() => Ui.Get<Button>(d, "btnOK").PerformClick()));
                 Assert.False(d.IsDisposed);
                 Ui.Get<Button>(d, "btnCancel").PerformClick();
@@ -316,7 +267,7 @@ namespace Mosarinco.Tests
             Click("createNewLayerToolStripMenuItem");
             Go(0);
             Drag(1, 1, 5, 5);
-            RepeatCopyDialog d = RepeatCopy("0", "2", "6", "3");
+            Form d = RepeatCopy("0", "2", "6", "3");
             Ui.Get<CheckBox>(d, "checkAllLayers").Checked = true;
             Ui.Get<CheckBox>(d, "checkOnlyFirst").Checked = true;
             Ui.Get<Button>(d, "btnOK").PerformClick();
@@ -362,43 +313,6 @@ namespace Mosarinco.Tests
                 Assert.Null(F<Bitmap[]>("images"));
             }
             Assert.Equal(new[] { "Unsupported file", "This image folder is not found", "Failed at layer1", "Node is broken" }, said);
-        }
-
-        [Fact]
-        public void CloseAndExit_EachAskFirst()
-        {
-            Open();
-            Ui.Modal(() => Click("closeProjectToolStripMenuItem"), "No");
-            Assert.NotNull(F<Bitmap[]>("images"));
-            Assert.Equal(new[] { "Do you CLOSE this project?" }, Ui.Modal(() => Click("closeProjectToolStripMenuItem"), "Yes"));
-            Assert.Null(F<Bitmap[]>("images"));
-
-            Ui.Modal(() => Click("exitApplicationToolStripMenuItem"), "No");
-            Assert.False(form.IsDisposed);
-            Assert.Equal(new[] { "Do you EXIT application?" }, Ui.Modal(() => Click("exitApplicationToolStripMenuItem"), "Yes"));
-            Assert.True(form.IsDisposed);
-        }
-
-        [Fact]
-        public void Output_ShowsOnlyTheTrialNotice()
-        {
-            Open();
-            Assert.Equal(new[] { "You cannot use Output method.\nThis is trial version." }, Ui.Modal(() => Click("outputToolStripMenuItem")));
-        }
-
-        [Fact]
-        public void About_ShowsTheIconAndTheVersion()
-        {
-            Show();
-            string version = null;
-            Image icon = null;
-            Ui.Modal(() => Click("aboutToolStripMenuItem"), f =>
-            {
-                version = Ui.Get<Label>(f, "labelVersion").Text;
-                icon = Ui.Get<PictureBox>(f, "picIcon").Image;
-            });
-            Assert.Equal("0.6.0.1", version);
-            Assert.NotNull(icon);
         }
     }
 }
