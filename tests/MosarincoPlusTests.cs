@@ -67,15 +67,9 @@ namespace MosarincoPlus.Tests
             Show(new MainForm());
         }
 
-        List<string> New(string folder)
+        protected override string NewItem
         {
-            return New("newProjectToolStripMenuItem", folder);
-        }
-
-        protected override void Open(int frames = 10, int width = 64, int height = 48)
-        {
-            Show();
-            New(Ui.Frames(frames, width, height));
+            get { return "newProjectToolStripMenuItem"; }
         }
 
         // Picks the palette's tool: 1 view, 2 draw, 3 add, 4 delete, 5 move one, 6 move all, 7 move handle, 8 move center.

@@ -51,15 +51,9 @@ namespace Mosarinco.Tests
             Show(new MainForm());
         }
 
-        List<string> New(string folder)
+        protected override string NewItem
         {
-            return New("newProjectNToolStripMenuItem", folder);
-        }
-
-        protected override void Open(int frames = 10, int width = 64, int height = 48)
-        {
-            Show();
-            New(Ui.Frames(frames, width, height));
+            get { return "newProjectNToolStripMenuItem"; }
         }
 
         [Fact]

@@ -26,13 +26,20 @@ public abstract class Window : IDisposable
         Application.DoEvents();
     }
 
-    // File > New (the menu item) with the folder chosen in its dialog; what the program said after it.
-    protected List<string> New(string item, string folder)
+    // File > New with the folder chosen in its dialog; what the program said after it.
+    protected List<string> New(string folder)
     {
         F<FolderBrowserDialog>("folderBrowserDialog").SelectedPath = folder;
-        List<string> said = Ui.Modal(() => Click(item));
+        List<string> said = Ui.Modal(() => Click(NewItem));
         said.RemoveAt(0);
         return said;
+    }
+
+    // A new project of ten 64 x 48 frames, or as asked.
+    protected void Open(int frames = 10, int width = 64, int height = 48)
+    {
+        Show();
+        New(Ui.Frames(frames, width, height));
     }
 
     // The mouse on the window at a point of the image, which is drawn at 186, 69.
@@ -64,8 +71,8 @@ public abstract class Window : IDisposable
 
     protected abstract void Show();
 
-    // A new project of ten 64 x 48 frames, or as asked.
-    protected abstract void Open(int frames = 10, int width = 64, int height = 48);
+    // The name of the File > New menu item.
+    protected abstract string NewItem { get; }
 
     protected abstract bool HasProject { get; }
 
