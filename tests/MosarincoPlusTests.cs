@@ -199,11 +199,13 @@ namespace MosarincoPlus.Tests
         }
 
         [Fact]
-        public void MoveCenter_StartsAtTheVerticesAverageAndRightDragRotatesAboutIt()
+        public void MoveCenter_StartsAtTheVerticesAverageLeftDragMovesItAndRightDragRotatesAboutIt()
         {
             Open();
             Triangle();
             Tool(8);
+            Assert.Equal(new PointF(10, 10), Project.rotationCenter);
+            Drag(30, 30, 10, 10);
             Assert.Equal(new PointF(10, 10), Project.rotationCenter);
             Mouse("Down", MouseButtons.Right, 100, 0);
             Mouse("Up", MouseButtons.Right, 100, 90);

@@ -356,6 +356,7 @@ namespace MosarincoPlus {
                 whileEvent = true;
             } else if (project.editMode == MainForm.EditMode.TOOL_MOVECENTER) {
                 project.rotationCenter = start;
+                whileEvent = true;
             } else{     
                 MosNode node = project.GetCurrentLayer().GetCurrentNode(project.NumCurFrame);
                 if (node == null) { return false;}
