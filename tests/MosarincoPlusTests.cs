@@ -288,10 +288,11 @@ namespace MosarincoPlus.Tests
         }
 
         [Fact]
-        public void Scale_HalfAndDoubleSizeMapTheMouseThroughTheScale()
+        public void Scale_HalfAndDoubleSizeMapTheMouseThroughTheScaleAndKeepThePreview()
         {
             Open();
             Tool(2);
+            Click("showPreviewToolStripMenuItem");
             Click("halfSizeToolStripMenuItem");
             Drag(10, 10, 10, 10);
             Click("doubleSizeToolStripMenuItem");
@@ -299,6 +300,7 @@ namespace MosarincoPlus.Tests
             Click("realSizeToolStripMenuItem");
             Drag(10, 10, 10, 10);
             Assert.Equal("0:3 20,20,20,20,20,20 5,5,5,5,5,5 10,10,10,10,10,10", Node(0));
+            Assert.True(F<MosBox>("mosBox").GetEnable());
         }
 
         [Fact]

@@ -1153,6 +1153,7 @@ namespace MosarincoPlus
             {
                 project.scaling = scale;
                 mosBox = new MosBox(mosBox.GetLocation().X, mosBox.GetLocation().Y, project.ImageSize, project.scaling);
+                this.mosBox.SetEnable(this.showPreviewToolStripMenuItem.Checked);
                 this.Invalidate();
                 this.RefreshFrame();
             }
