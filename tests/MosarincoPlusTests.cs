@@ -225,12 +225,11 @@ namespace MosarincoPlus.Tests
             Project.GetCurrentLayer().SetNode(Shape(4, 40, 0));
             ComboBox kind = F<ComboBox>("interpolationCombo");
             var x = new List<float>();
+            Go(1);
             for (int i = 0; i < 3; i++)
             {
                 kind.SelectedIndex = i;
-                Go(1);
                 x.Add(Project.GetInfoOne(0).node.polylist[0].x);
-                Go(0);
             }
             Assert.Equal(new[] { 0f, 10f, 6.25f }, x);
 

@@ -127,12 +127,11 @@ namespace Mosarinco.Tests
             Layers[0].SetNode(4, 40, 0, 50, 10, 0);
             ComboBox kind = F<ComboBox>("interpolationCombo");
             var left = new List<decimal>();
+            Go(1);
             for (int i = 0; i < 3; i++)
             {
                 kind.SelectedIndex = i;
-                Go(1);
                 left.Add(Field("left"));
-                Go(0);
             }
             Assert.Equal(new decimal[] { 0, 10, 6 }, left);
 

@@ -384,6 +384,7 @@ namespace Mosarinco
             if (images != null)
             {
                 layers[currentLayer].interpolation = interpolationCombo.SelectedIndex;
+                JumpFrame(frameBar.Value);
             }
         }
 

@@ -537,6 +537,7 @@ namespace MosarincoPlus
                 project.GetCurrentLayer().interpolation
                     = interpolationCombo.SelectedIndex;
             }
+            RefreshFrame();
         }
         #endregion
 
