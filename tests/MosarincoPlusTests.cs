@@ -367,6 +367,7 @@ namespace MosarincoPlus.Tests
             string file = Ui.NewPath(".mosar");
             F<SaveFileDialog>("saveFileDialog").FileName = file;
             Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
+            Assert.True(F<ToolStripItem>("saveProjectToolStripMenuItem").Enabled);
             var xml = new XmlDocument();
             xml.Load(file);
             Assert.Equal("1001", xml.DocumentElement.GetAttribute("version"));

@@ -222,6 +222,7 @@ namespace MosarincoPlus
             if (result == System.Windows.Forms.DialogResult.OK)
             {
                 project.SaveAsProject(saveFileDialog.FileName);
+                this.saveProjectToolStripMenuItem.Enabled = project.IsAbleToOverwrite();
             }
         }
 
