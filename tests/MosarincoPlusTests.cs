@@ -366,16 +366,26 @@ namespace MosarincoPlus.Tests
             F<NumericUpDown>("mosaicSizeNum").Value = 8;
             string file = Ui.NewPath(".mosar");
             F<SaveFileDialog>("saveFileDialog").FileName = file;
-            Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
-            Assert.True(F<ToolStripItem>("saveProjectToolStripMenuItem").Enabled);
             var xml = new XmlDocument();
-            xml.Load(file);
-            Assert.Equal("1001", xml.DocumentElement.GetAttribute("version"));
-            Assert.Equal(Project.ImageFolder, xml.SelectSingleNode("/mosarinco/directory").InnerText);
-            Assert.Equal("1.5,2,1.5,2,1.5,2", xml.SelectSingleNode("/mosarinco/layer/node[@frame='2']/p").InnerText);
+            // A culture whose decimal separator is a comma writes and reads the same file.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
+                Assert.True(F<ToolStripItem>("saveProjectToolStripMenuItem").Enabled);
+                xml.Load(file);
+                Assert.Equal("1001", xml.DocumentElement.GetAttribute("version"));
+                Assert.Equal(Project.ImageFolder, xml.SelectSingleNode("/mosarinco/directory").InnerText);
+                Assert.Equal("1.5,2,1.5,2,1.5,2", xml.SelectSingleNode("/mosarinco/layer/node[@frame='2']/p").InnerText);
 
-            F<OpenFileDialog>("openFileDialog").FileName = file;
-            Ui.Modal(() => Click("openProjectToolStripMenuItem"), "Yes", "Open");
+                F<OpenFileDialog>("openFileDialog").FileName = file;
+                Ui.Modal(() => Click("openProjectToolStripMenuItem"), "Yes", "Open");
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(new[] { 16, 8 }, Project.LayerList.ConvertAll(l => l.size));
             Assert.Equal("2:2 1.5,2,1.5,2,1.5,2 3,4,3,4,3,4", Node(2));
 

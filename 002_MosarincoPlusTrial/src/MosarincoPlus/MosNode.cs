@@ -181,7 +181,7 @@ namespace MosarincoPlus
 			foreach (BPoint p in polylist)
 			{
 				XmlNode p_node = doc.CreateElement("p");
-				p_node.InnerText = string.Format("{0},{1},{2},{3},{4},{5}",
+				p_node.InnerText = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}",
 					p.x, p.y, p.v1x, p.v1y, p.v2x, p.v2y);
 				node.AppendChild(p_node);
 			}

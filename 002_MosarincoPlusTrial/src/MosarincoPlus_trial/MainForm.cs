@@ -1036,11 +1036,11 @@ namespace MosarincoPlus
             float ret;
             if (end >= 0)
             {
-                ret = float.Parse(str.Substring(start, end - start));
+                ret = float.Parse(str.Substring(start, end - start), System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
-                ret = float.Parse(str.Substring(start));
+                ret = float.Parse(str.Substring(start), System.Globalization.CultureInfo.InvariantCulture);
             }
             start = end + 1;
             return ret;
