@@ -609,14 +609,21 @@ namespace MosarincoPlus {
             double rx = x - cx;
             double ry = y - cy;
             double length = (double)Math.Sqrt(rx * rx + ry * ry);
-            x = (float)(length * Math.Cos(rotate) + cx);
-            y = (float)(length * Math.Sin(rotate) + cy);
-            length = Math.Sqrt(v1x * v1x + v1y * v1y);
-            v1x = (float)(length * Math.Cos(rotate));
-            v1y = (float)(length * Math.Sin(rotate));
-            length = Math.Sqrt(v2x * v2x + v2y * v2y);
-            v2x = (float)(length * Math.Cos(rotate));
-            v2y = (float)(length * Math.Sin(rotate));
+            double angle = Math.Atan2(ry, rx) + rotate;
+            x = (float)(length * Math.Cos(angle) + cx);
+            y = (float)(length * Math.Sin(angle) + cy);
+            rx = v1x - cx;
+            ry = v1y - cy;
+            length = Math.Sqrt(rx * rx + ry * ry);
+            angle = Math.Atan2(ry, rx) + rotate;
+            v1x = (float)(length * Math.Cos(angle) + cx);
+            v1y = (float)(length * Math.Sin(angle) + cy);
+            rx = v2x - cx;
+            ry = v2y - cy;
+            length = Math.Sqrt(rx * rx + ry * ry);
+            angle = Math.Atan2(ry, rx) + rotate;
+            v2x = (float)(length * Math.Cos(angle) + cx);
+            v2y = (float)(length * Math.Sin(angle) + cy);
         }
         /// <summary>
         /// xyの基準点から-2した位置を新しい座標とし、長方形を返す
