@@ -225,6 +225,9 @@ namespace Mosarinco.Tests
             Go(1);
             Drag(2, 2, 9, 9);
             Form d = RepeatCopy("0", "2", "4", "2");
+            Ui.Get<CheckBox>(d, "checkOnlyFirst").Checked = true;
+            Ui.Get<Button>(d, "btnSetDefault").PerformClick();
+            Assert.True(Ui.Get<CheckBox>(d, "checkAllLayers").Enabled && Ui.Get<CheckBox>(d, "checkOnlyFirst").Enabled);
             Ui.Get<Button>(d, "btnOK").PerformClick();
             Assert.Equal("4:0,0,8,8,0 5:2,2,9,9,0 6:0,0,8,8,0 7:2,2,9,9,0", string.Join(" ", new[] { Node(4), Node(5), Node(6), Node(7) }));
             Assert.True(d.IsDisposed);

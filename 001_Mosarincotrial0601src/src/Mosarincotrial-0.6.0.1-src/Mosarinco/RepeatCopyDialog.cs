@@ -96,8 +96,8 @@ namespace Mosarinco
 		/// <param name="e"></param>
 		private void btnSetDefault_Click(object sender, EventArgs e)
 		{
-			checkAllLayers.Enabled = false;
-			checkOnlyFirst.Enabled = false;
+			checkAllLayers.Checked = false;
+			checkOnlyFirst.Checked = false;
 		}
 
 		/// <summary>
