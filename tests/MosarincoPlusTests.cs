@@ -334,6 +334,9 @@ namespace MosarincoPlus.Tests
             Project.GetCurrentLayer().SetNode(Shape(1, 2, 2));
             Form d = RepeatCopy("0", "2", "4", "2");
             Assert.Equal(MosLanguage.RCRepeatCopy, Ui.Get<Button>(d, "btnOK").Text);
+            Ui.Get<CheckBox>(d, "checkOnlyFirst").Checked = true;
+            Ui.Get<Button>(d, "btnSetDefault").PerformClick();
+            Assert.True(Ui.Get<CheckBox>(d, "checkAllLayers").Enabled && Ui.Get<CheckBox>(d, "checkOnlyFirst").Enabled);
             Ui.Get<Button>(d, "btnOK").PerformClick();
             Assert.Equal(new[] { 0, 1, 4, 5, 6, 7 }, Project.GetCurrentLayer().nodes.ConvertAll(n => n.frame));
             Assert.Equal("7:1 2,2,2,2,2,2", Node(7));

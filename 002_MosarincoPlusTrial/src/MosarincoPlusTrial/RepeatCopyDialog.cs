@@ -81,8 +81,8 @@ namespace MosarincoPlus
 
         private void btnSetDefault_Click(object sender, EventArgs e)
         {
-            checkAllLayers.Enabled = false;
-            checkOnlyFirst.Enabled = false;
+            checkAllLayers.Checked = false;
+            checkOnlyFirst.Checked = false;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
