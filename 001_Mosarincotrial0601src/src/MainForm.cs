@@ -1168,7 +1168,7 @@ namespace Mosarinco
         /// </summary>
         private void DeleteNode()
         {
-            layers[currentLayer].DeleteLayer(frameBar.Value);
+            layers[currentLayer].DeleteNode(frameBar.Value);
             JumpFrame(frameBar.Value);
         }
         #endregion

@@ -105,7 +105,7 @@ namespace Mosarinco
             }
         }
 
-        public void DeleteLayer(int frame)  // delete at this frame
+        public void DeleteNode(int frame)  // delete at this frame
         {
             for (int i = 0; i < nodes.Count; i++)
             {
