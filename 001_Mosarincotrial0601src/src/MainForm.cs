@@ -1117,32 +1117,32 @@ namespace Mosarinco
         /// </summary>
         private void PasteNode()
         {
-            string ccd = Clipboard.GetText();
+            string clipboardText = Clipboard.GetText();
 
-            if (ccd != null)
+            if (clipboardText != null)
             {
                 int index = 0;
                 try
                 {
-                    int comma = ccd.IndexOf(',', index);
+                    int comma = clipboardText.IndexOf(',', index);
 
                     // 戻り値が-1だったら例外
-                    int v1 = int.Parse(ccd.Substring(index, comma - index));
+                    int v1 = int.Parse(clipboardText.Substring(index, comma - index));
 
                     index = comma + 1;
-                    comma = ccd.IndexOf(',', index);
-                    int v2 = int.Parse(ccd.Substring(index, comma - index));
+                    comma = clipboardText.IndexOf(',', index);
+                    int v2 = int.Parse(clipboardText.Substring(index, comma - index));
 
                     index = comma + 1;
-                    comma = ccd.IndexOf(',', index);
-                    int v3 = int.Parse(ccd.Substring(index, comma - index));
+                    comma = clipboardText.IndexOf(',', index);
+                    int v3 = int.Parse(clipboardText.Substring(index, comma - index));
 
                     index = comma + 1;
-                    comma = ccd.IndexOf(',', index);
-                    int v4 = int.Parse(ccd.Substring(index, comma - index));
+                    comma = clipboardText.IndexOf(',', index);
+                    int v4 = int.Parse(clipboardText.Substring(index, comma - index));
 
                     index = comma + 1;
-                    int v5 = int.Parse(ccd.Substring(index));
+                    int v5 = int.Parse(clipboardText.Substring(index));
 
                     // 画像の長方形
                     Rectangle rect0 = new Rectangle(new Point(0, 0), images[0].Size);
