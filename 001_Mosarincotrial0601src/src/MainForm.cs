@@ -732,8 +732,7 @@ namespace Mosarinco
 
             if (layers.Count <= 0)
             {
-                MosLayer nLayer = new MosLayer();
-                layers.Add(nLayer);
+                layers.Add(new MosLayer());
                 currentLayer = 0;
             }
         }
@@ -843,9 +842,7 @@ namespace Mosarinco
         /// </summary>
         private void DeleteLayer()
         {
-            int layCount = layers.Count;
-
-            if (layCount <= 1)
+            if (layers.Count <= 1)
             {
                 MessageBox.Show("This is a last layer", "ERROR - Delete layer", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -53,7 +53,7 @@ namespace Mosarinco
             l = j + 1;
 
             j = s.IndexOf(',', l);
-            zeroLoop = (int.Parse(s.Substring(l, j - l)) != 0) ? true : false;
+            zeroLoop = int.Parse(s.Substring(l, j - l)) != 0;
             l = j + 1;
 
             int nodesNum = int.Parse(s.Substring(l));
@@ -248,17 +248,15 @@ namespace Mosarinco
 
         public MosInfo GetMosInfo(int frame, int framelength)
         {
-            MosInfo r = null;
-
             if (nodes == null)
             {
-                return r;
+                return null;
             }
 
             MosNode[] now = GetCurrentNodes(frame);
             if (now[0] == null)
             {
-                return r;
+                return null;
             }
             if (now[1] == null)
             {

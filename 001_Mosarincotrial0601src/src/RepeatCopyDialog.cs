@@ -49,8 +49,8 @@ namespace Mosarinco
 			this.trgStartFrame = 0;
 			this.loopLength = 0;
 			this.copies = 0;
-			this.allLayers = new bool();
-			this.onlyFirst = new bool();
+			this.allLayers = false;
+			this.onlyFirst = false;
 			this.checkOK = false;
 
 			this.owner = owner;
