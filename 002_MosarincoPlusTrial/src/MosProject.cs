@@ -111,9 +111,9 @@ namespace MosarincoPlus
 			if (root == null) {
 				throw new Exception(MosLanguage.ErrFileFormat);
 			}
-			foreach (XmlAttribute et in root.Attributes) {
-				if (et.Name.ToLower() == "version") {
-					fileVersion = int.Parse(et.Value);
+			foreach (XmlAttribute attr in root.Attributes) {
+				if (attr.Name.ToLower() == "version") {
+					fileVersion = int.Parse(attr.Value);
 					if (!MainForm.CheckSupportVersions(fileVersion)) {
 						throw new Exception(MosLanguage.ErrFileFormat);
 					}
@@ -306,39 +306,39 @@ namespace MosarincoPlus
 				betweenNodeString = nodes[0].frame + " .. | .. " + nodes[1].frame;
 			}
 
-			MosInfo[] tmpmc = new MosInfo[NumLayers];
+			MosInfo[] layerInfos = new MosInfo[NumLayers];
 
 			if (allLayerPreview) {
 				int j = 0;
 				foreach (var layer in layerList) {
-					if (j >= tmpmc.Length) {
+					if (j >= layerInfos.Length) {
 						break;
 					}
 					MosNode node = layer.GetCurrentInterpolationNode(frame, numFrames);
 					if (node == null) {
-						tmpmc[j] = null;
+						layerInfos[j] = null;
 						j++;
 						continue;
 					}
 
-					tmpmc[j] = new MosInfo(layer.size, node.Clone());
-					tmpmc[j].layer = j;
+					layerInfos[j] = new MosInfo(layer.size, node.Clone());
+					layerInfos[j].layer = j;
 					j++;
 				}
 			}
 			else {
-				for (int k = 0; k < tmpmc.Length; k++) {
-					tmpmc[k] = null;
+				for (int k = 0; k < layerInfos.Length; k++) {
+					layerInfos[k] = null;
 				}
 				MosLayer layer = GetCurrentLayer();
 				MosNode node = layer.GetCurrentInterpolationNode(frame, numFrames);
 				if (node != null) {
-					tmpmc[currentLayer] = new MosInfo(layer.size, node.Clone());
-					tmpmc[currentLayer].layer = currentLayer;
+					layerInfos[currentLayer] = new MosInfo(layer.size, node.Clone());
+					layerInfos[currentLayer].layer = currentLayer;
 				}
 			}
 
-			infos = tmpmc;
+			infos = layerInfos;
 		}
 
 		public void SetCurrentLayer(int layer)
@@ -366,20 +366,20 @@ namespace MosarincoPlus
 
 		public MosInfo[] GetInfos(int frame)
 		{
-			MosInfo[] tmpmc = new MosInfo[NumLayers];
+			MosInfo[] layerInfos = new MosInfo[NumLayers];
 
-			for (int i = 0; i < tmpmc.Length; i++) {
+			for (int i = 0; i < layerInfos.Length; i++) {
 				MosNode node = layerList[i].GetCurrentInterpolationNode(frame, numFrames);
 				if (node == null) {
-					tmpmc[i] = null;
+					layerInfos[i] = null;
 					continue;
 				}
 
-				tmpmc[i] = new MosInfo(layerList[i].size, node);
-				tmpmc[i].layer = i;
+				layerInfos[i] = new MosInfo(layerList[i].size, node);
+				layerInfos[i].layer = i;
 			}
 
-			return tmpmc;
+			return layerInfos;
 		}
 
 		public MosInfo[] GetCurrentInfos()
