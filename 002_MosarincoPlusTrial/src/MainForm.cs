@@ -108,10 +108,10 @@ namespace MosarincoPlus
 
             this.interpolationCombo.SelectedIndex = InterpolationTypes.LINER;
             this.formatTypeCombo.SelectedIndex = FormatTypes.PNG;
-            formats = new ImageFormat[3];
-            formats[0] = ImageFormat.Png;
-            formats[1] = ImageFormat.Bmp;
-            formats[2] = ImageFormat.Jpeg;
+            formats = new ImageFormat[FormatTypes.NUM_TYPES];
+            formats[FormatTypes.PNG] = ImageFormat.Png;
+            formats[FormatTypes.BMP] = ImageFormat.Bmp;
+            formats[FormatTypes.JPEG] = ImageFormat.Jpeg;
 
             rcDialog = null;
             project = null;
@@ -556,7 +556,7 @@ namespace MosarincoPlus
         #region MainForm
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = this.ExitApplication()? false : true;
+            e.Cancel = !this.ExitApplication();
         }
 
         private void MainForm_Resize(object sender, EventArgs e)

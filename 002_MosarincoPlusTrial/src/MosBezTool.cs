@@ -27,8 +27,7 @@ namespace MosarincoPlus {
 		private void MosBezTool_MouseMove(object sender, MouseEventArgs e) {
 			if (e.Button == MouseButtons.Left) {
 				Point p = this.Location;
-				Point l = e.Location;
-				p.Offset(l.X - ml.X, e.Location.Y - ml.Y);
+				p.Offset(e.Location.X - ml.X, e.Location.Y - ml.Y);
 				this.Location = p;
 			}
 		}

@@ -270,11 +270,9 @@ namespace MosarincoPlus {
 
 		    float length3 = BPoint.PointsDistance(anotherPoint, basePoint) * length2;
             double radian2 = (Math.Atan2(anotherPoint.Y - basePoint.Y, anotherPoint.X - basePoint.X) + radian1);
-		    PointF pos2 = new PointF(
+		    return new PointF(
 			    length3 * (float)Math.Cos(radian2) + basePoint.X,
 			    length3 * (float)Math.Sin(radian2) + basePoint.Y);
-
-		    return pos2;
 	    }
         /// <summary>
         /// Mosaic処理描画
@@ -608,7 +606,7 @@ namespace MosarincoPlus {
         public void Rotate(float cx, float cy, float rotate) {
             double rx = x - cx;
             double ry = y - cy;
-            double length = (double)Math.Sqrt(rx * rx + ry * ry);
+            double length = Math.Sqrt(rx * rx + ry * ry);
             double angle = Math.Atan2(ry, rx) + rotate;
             x = (float)(length * Math.Cos(angle) + cx);
             y = (float)(length * Math.Sin(angle) + cy);
@@ -669,11 +667,9 @@ namespace MosarincoPlus {
 
 		    float length3 = PointsDistance(anotherPoint, basePoint) * length2;
             double radian2 = (Math.Atan2(anotherPoint.Y - basePoint.Y, anotherPoint.X - basePoint.X) + radian1);
-		    PointF pos2 = new PointF(
+		    return new PointF(
 			    length3 * (float)Math.Cos(radian2) + basePoint.X,
 			    length3 * (float)Math.Sin(radian2) + basePoint.Y);
-
-		    return pos2;
 	    }
     }
 }

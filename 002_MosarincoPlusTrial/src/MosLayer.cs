@@ -17,7 +17,7 @@ namespace MosarincoPlus
         {
             nodes = new List<MosNode>();
             size = 16;
-            interpolation = 1;
+            interpolation = MainForm.InterpolationTypes.LINER;
             zeroLoop = false;
         }
 
@@ -296,7 +296,7 @@ namespace MosarincoPlus
                 {
                     return null;
                 }
-                rate = (float)((float)(frame - nds[0].frame) / (float)(nds[1].frame - nds[0].frame));
+                rate = (float)(frame - nds[0].frame) / (nds[1].frame - nds[0].frame);
                 newNode = new MosNode(frame);
 
                 IEnumerator<BPoint> ie1 = nds[0].polylist.GetEnumerator();
@@ -331,7 +331,7 @@ namespace MosarincoPlus
                 {
                     return null;
                 }
-                rate = (float)((float)(frame - nds[0].frame) / (float)(nds[1].frame - nds[0].frame));
+                rate = (float)(frame - nds[0].frame) / (nds[1].frame - nds[0].frame);
                 newNode = new MosNode(frame);
 
                 IEnumerator<BPoint> ie1 = nds[0].polylist.GetEnumerator();

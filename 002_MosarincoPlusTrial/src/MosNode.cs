@@ -157,7 +157,7 @@ namespace MosarincoPlus
 				frame, polylist.Count);
 			for (int dex = 0; dex < polylist.Count; dex++)
 			{
-				BPoint p = (BPoint)polylist[dex];
+				BPoint p = polylist[dex];
 				str = str + string.Format("{0},{1},{2},{3},{4},{5}\n",
 					p.x, p.y, p.v1x, p.v1y, p.v2x, p.v2y);
 			}

@@ -9,7 +9,7 @@ namespace MosarincoPlus
 		public Version(Icon icon)
 		{
 			InitializeComponent();
-			this.picIcon.Image = (Image)icon.ToBitmap();
+			this.picIcon.Image = icon.ToBitmap();
 		}
 
 		private void Version_Load(object sender, EventArgs e)
