@@ -206,12 +206,12 @@ namespace MosarincoPlus {
                                 curPoint.Translate(x, y);
                             } else if (MainForm.VertexType.V1 == project.selectType) {
                                 PointF newV1 = new PointF((curPoint.v1x + end.X - start.X), (curPoint.v1y + end.Y - start.Y));
-                                PointF newV2 = TransformPairHand(curPoint.Location, curPoint.V1, newV1, curPoint.V2);
+                                PointF newV2 = BPoint.TransformPairHand(curPoint.Location, curPoint.V1, newV1, curPoint.V2);
                                 curPoint.V1 = newV1;
                                 curPoint.V2 = newV2;
                             } else if (MainForm.VertexType.V2 == project.selectType) {
                                 PointF newV2 = new PointF((curPoint.v2x + end.X - start.X), (curPoint.v2y + end.Y - start.Y));
-                                PointF newV1 = TransformPairHand(curPoint.Location, curPoint.V2, newV2, curPoint.V1);
+                                PointF newV1 = BPoint.TransformPairHand(curPoint.Location, curPoint.V2, newV2, curPoint.V1);
                                 curPoint.V1 = newV1;
                                 curPoint.V2 = newV2;
                             } else if (project.selectType == MainForm.VertexType.NONE) {
@@ -255,25 +255,6 @@ namespace MosarincoPlus {
             }
             g.ResetTransform();
         }
-        /// <summary>
-        /// 点 basePoint を中心に点 sourcePoint を newPoint 回転する。anotherPoint は basePoint の反対側にある点で、
-        /// 回転角と同じ分だけ回転した位置に移動する。
-        /// </summary>
-        /// <returns>移動後のbunktenのポインタ</returns>
-        PointF
-	    TransformPairHand(PointF basePoint, PointF sourcePoint, PointF newPoint, PointF anotherPoint) {
-		    float length1 = BPoint.PointsDistance(sourcePoint, basePoint);
-		    float length2 = ((length1 != 0) ? (BPoint.PointsDistance(newPoint, basePoint) / length1) : 1);
-
-		    double radian1 = (Math.Atan2(newPoint.Y - basePoint.Y, newPoint.X - basePoint.X)
-		        - Math.Atan2(sourcePoint.Y - basePoint.Y, sourcePoint.X - basePoint.X));
-
-		    float length3 = BPoint.PointsDistance(anotherPoint, basePoint) * length2;
-            double radian2 = (Math.Atan2(anotherPoint.Y - basePoint.Y, anotherPoint.X - basePoint.X) + radian1);
-		    return new PointF(
-			    length3 * (float)Math.Cos(radian2) + basePoint.X,
-			    length3 * (float)Math.Sin(radian2) + basePoint.Y);
-	    }
         /// <summary>
         /// Mosaic処理描画
         /// </summary>
