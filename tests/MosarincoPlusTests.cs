@@ -133,6 +133,7 @@ namespace MosarincoPlus.Tests
         {
             Open();
             Tool(2);
+            Assert.Equal(MainForm.EditMode.TOOL_DRAW, Tools.SelectedEditMode);
             Drag(10, 10, 10, 10);
             Drag(30, 10, 30, 20);
             Drag(20, 30, 20, 30);

@@ -33,38 +33,38 @@ namespace MosarincoPlus {
 		}
 
 		private void radioTool1_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_VIEW);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_VIEW);
 		}
 
 		private void radioTool2_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_DRAW);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_DRAW);
 		}
 
 		private void radioTool3_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_ADD);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_ADD);
 		}
 
 		private void radioTool4_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_DELETE);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_DELETE);
 
 		}
 
 		private void radioTool5_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_MOVEONE);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_MOVEONE);
 
 		}
 
 		private void radioTool6_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_MOVEALL);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_MOVEALL);
 
 		}
 
 		private void radioTool7_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_MOVEHANDLE);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_MOVEHANDLE);
 		}
 
 		private void radioTool8_CheckedChanged(object sender, EventArgs e) {
-			owner.MosBezToolChanged(MainForm.EditMode.TOOL_MOVECENTER);
+			owner.MosBezToolChanged(state = MainForm.EditMode.TOOL_MOVECENTER);
 		}
 
 		private void btnLeft_Click(object sender, EventArgs e) {
