@@ -262,11 +262,15 @@ namespace MosarincoPlus.Tests
         [Fact]
         public void Preview_FillsEachOutlineWithMosaicCellsOfItsLayersSize()
         {
-            Open();
+            Open(2, 70, 48);
             Project.GetCurrentLayer().SetNode(Shape(0, 0, 0, 20, 0, 20, 20, 0, 20));
             Click("createNewLayerToolStripMenuItem");
             F<NumericUpDown>("mosaicSizeNum").Value = 8;
-            Project.GetCurrentLayer().SetNode(Shape(0, 32, 0, 56, 0, 56, 24, 32, 24));
+            Project.GetCurrentLayer().SetNode(Shape(0, 32, 0, 70, 0, 70, 24, 32, 24));
+            // A smaller layer's node without vertices yet leaves the others drawn.
+            Click("createNewLayerToolStripMenuItem");
+            F<NumericUpDown>("mosaicSizeNum").Value = 4;
+            Project.GetCurrentLayer().SetNode(new MosNode(0));
             Click("showAllLayersToolStripMenuItem");
             Click("showPreviewToolStripMenuItem");
 
@@ -278,6 +282,8 @@ namespace MosarincoPlus.Tests
             Assert.Equal(Color.FromArgb(8, 8, 0), shown.GetPixel(186 + 5, 69 + 5));
             Assert.Equal(Color.FromArgb(44, 4, 0), shown.GetPixel(186 + 41, 69 + 5));
             Assert.Equal(Color.FromArgb(25, 5, 0), shown.GetPixel(186 + 25, 69 + 5));
+            // The cell cut short by the right edge is filled too.
+            Assert.Equal(Color.FromArgb(68, 4, 0), shown.GetPixel(186 + 67, 69 + 5));
 
             Tool(2);
             using (Graphics g = Graphics.FromImage(shown))

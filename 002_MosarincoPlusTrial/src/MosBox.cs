@@ -280,7 +280,7 @@ namespace MosarincoPlus {
                             IEnumerator<BPoint> p1, p2;
                             p1 = info.node.polylist.GetEnumerator();
                             p2 = info.node.polylist.GetEnumerator();
-                            if (!p1.MoveNext()) { return; }
+                            if (!p1.MoveNext()) { continue; }
                             while (p1.MoveNext()) {
                                 p2.MoveNext();
                                 path.AddBezier(p2.Current.x, p2.Current.y, p2.Current.v2x, p2.Current.v2y,
@@ -297,8 +297,8 @@ namespace MosarincoPlus {
                 }
                 if (pathlist.Count != 0) {//パスのリストがあれば処理
                     Bitmap mosaicBitmap = new Bitmap(src.Width, src.Height);//モザイクイメージ
-                    for (int y = 0; y < (src.Height / size); y++) {//モザイクイメージ生成
-                        for (int x = 0; x < (src.Width / size); x++) {
+                    for (int y = 0; y < (src.Height + size - 1) / size; y++) {//モザイクイメージ生成
+                        for (int x = 0; x < (src.Width + size - 1) / size; x++) {
                             int cpos_x = x * size + (size / 2);
                             int cpos_y = y * size + (size / 2);
                             if (cpos_x >= src.Width) { cpos_x = src.Width - 1; }
