@@ -108,6 +108,7 @@ namespace MosarincoPlus {
                 Matrix transform = new Matrix();
                 transform.RotateAt(rotatepreview, project.rotationCenter);
                 g.MultiplyTransform(transform);
+                transform.Dispose();
             }
             GraphicsPath path = new GraphicsPath();
             IEnumerator<BPoint> p1, p2;
@@ -126,7 +127,7 @@ namespace MosarincoPlus {
                     p1.Current.v1x, p1.Current.v1y, p1.Current.x, p1.Current.y);
             }
             if ((MainForm.EditMode.TOOL_ADD == project.editMode) && info.layer == project.NumCurLayer) {
-                g.DrawPath(new Pen(Color.Blue), path);
+                g.DrawPath(Pens.Blue, path);
                 if (info.node.polylist.Count >= 2) {//分割に仕様するのでノードが２以上ある場合は描画をおこなう
                     if (project.selectedEdge >= info.node.polylist.Count) {
                         project.selectedEdge = info.node.polylist.Count - 1;
@@ -136,10 +137,10 @@ namespace MosarincoPlus {
                     path = new GraphicsPath();
                     path.AddBezier(point1.x, point1.y, point1.v2x, point1.v2y,
                         point2.v1x, point2.v1y, point2.x, point2.y);
-                    g.DrawPath(new Pen(Color.Red), path);
+                    g.DrawPath(Pens.Red, path);
                 }
             } else {
-                g.DrawPath(new Pen((project.NumCurLayer == info.layer) ? Color.Red : Color.Blue), path);
+                g.DrawPath((project.NumCurLayer == info.layer) ? Pens.Red : Pens.Blue, path);
             }
             if (MainForm.EditMode.TOOL_VIEW != project.editMode && info.layer == project.NumCurLayer) {
                 foreach (BPoint point in info.node.polylist) {
@@ -153,14 +154,16 @@ namespace MosarincoPlus {
                     path.AddEllipse(point.V2ToRectangle());
                     paintPath.AddRectangle(point.LocationToRectangle());
                     path.AddRectangle(point.LocationToRectangle());
-                    g.FillPath(new SolidBrush(Color.White), paintPath);
-                    g.DrawPath(new Pen(Color.Black), path);
+                    g.FillPath(Brushes.White, paintPath);
+                    g.DrawPath(Pens.Black, path);
+                    paintPath.Dispose();
+                    path.Dispose();
                 }
                 if (MainForm.EditMode.TOOL_DRAW == project.editMode) {
-                    if (info.node.polylist.Count > 0) g.DrawRectangle(new Pen(Color.White), info.node.polylist[0].x - 4f, info.node.polylist[0].y - 4f, 9f, 9f);
+                    if (info.node.polylist.Count > 0) g.DrawRectangle(Pens.White, info.node.polylist[0].x - 4f, info.node.polylist[0].y - 4f, 9f, 9f);
                 } else if (MainForm.EditMode.TOOL_MOVECENTER == project.editMode) {
-                    g.DrawEllipse(new Pen(Color.White), project.rotationCenter.X - 3, project.rotationCenter.Y - 3, 7, 7);
-                    g.DrawEllipse(new Pen(Color.Black), project.rotationCenter.X - 1, project.rotationCenter.Y - 1, 3, 3);
+                    g.DrawEllipse(Pens.White, project.rotationCenter.X - 3, project.rotationCenter.Y - 3, 7, 7);
+                    g.DrawEllipse(Pens.Black, project.rotationCenter.X - 1, project.rotationCenter.Y - 1, 3, 3);
                 }
                 if (whileEvent && MainForm.EditMode.TOOL_MOVECENTER != project.editMode && project.selectIndex < info.node.polylist.Count) {
                     if (MainForm.EditMode.TOOL_MOVEALL == project.editMode) {
@@ -178,7 +181,7 @@ namespace MosarincoPlus {
                             path = new GraphicsPath();
                             path.AddBezier(draw[prev].Location, draw[prev].V2, draw[i].V1, draw[i].Location);
                             path.AddBezier(draw[i].Location, draw[i].V2, draw[next].V1, draw[next].Location);
-                            g.DrawPath(new Pen(Color.Black), path);
+                            g.DrawPath(Pens.Black, path);
                             path = new GraphicsPath();
                             GraphicsPath paintPath = new GraphicsPath();
                             path.AddLine(draw[i].V1, draw[i].Location);
@@ -189,8 +192,10 @@ namespace MosarincoPlus {
                             path.AddEllipse(draw[i].V2ToRectangle());
                             paintPath.AddRectangle(draw[i].LocationToRectangle());
                             path.AddRectangle(draw[i].LocationToRectangle());
-                            g.FillPath(new SolidBrush(Color.White), paintPath);
-                            g.DrawPath(new Pen(Color.Black), path);
+                            g.FillPath(Brushes.White, paintPath);
+                            g.DrawPath(Pens.Black, path);
+                            paintPath.Dispose();
+                            path.Dispose();
                         }
                     } else {
                         int index0 = ((project.selectIndex - 1) >= 0) ? (project.selectIndex - 1) : (info.node.polylist.Count - 1);
@@ -237,7 +242,7 @@ namespace MosarincoPlus {
                         path = new GraphicsPath();
                         path.AddBezier(prevPoint.Location, prevPoint.V2, curPoint.V1, curPoint.Location);
                         path.AddBezier(curPoint.Location, curPoint.V2, nextPoint.V1, nextPoint.Location);
-                        g.DrawPath(new Pen(Color.Black), path);
+                        g.DrawPath(Pens.Black, path);
                         path = new GraphicsPath();
                         GraphicsPath paintPath = new GraphicsPath();
                         path.AddLine(curPoint.V1, curPoint.Location);
@@ -248,8 +253,10 @@ namespace MosarincoPlus {
                         path.AddEllipse(curPoint.V2ToRectangle());
                         paintPath.AddRectangle(curPoint.LocationToRectangle());
                         path.AddRectangle(curPoint.LocationToRectangle());
-                        g.FillPath(new SolidBrush(Color.White), paintPath);
-                        g.DrawPath(new Pen(Color.Black), path);
+                        g.FillPath(Brushes.White, paintPath);
+                        g.DrawPath(Pens.Black, path);
+                        paintPath.Dispose();
+                        path.Dispose();
                     }
                 }
             }
@@ -304,14 +311,16 @@ namespace MosarincoPlus {
                             if (cpos_x >= src.Width) { cpos_x = src.Width - 1; }
                             if (cpos_y >= src.Height) { cpos_y = src.Height - 1; }
                             Color c = src.GetPixel(cpos_x, cpos_y);
-                            using (Graphics g = Graphics.FromImage(mosaicBitmap)) {
-                                g.FillRectangle(new SolidBrush(c), new Rectangle(x * size, y * size, size, size));
+                            using (Graphics g = Graphics.FromImage(mosaicBitmap))
+                            using (SolidBrush brush = new SolidBrush(c)) {
+                                g.FillRectangle(brush, new Rectangle(x * size, y * size, size, size));
                             }
                         }
                     }
                     for (int i = 0; i < pathlist.Count; i++) {//処理対象のサイズのマスクパスを加工済み画像で出力
-                        trg.FillPath(new TextureBrush(mosaicBitmap), pathlist[i]);
+                        using (TextureBrush brush = new TextureBrush(mosaicBitmap)) trg.FillPath(brush, pathlist[i]);
                     }
+                    mosaicBitmap.Dispose();
                 }
             }
         }

@@ -624,6 +624,7 @@ namespace MosarincoPlus
 					pt.V1 = pts[1];
 					pt.V2 = pts[2];
 				}
+				tr.Dispose();
 
 				layer.SetNode(node);
 			}
