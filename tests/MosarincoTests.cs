@@ -282,6 +282,10 @@ namespace Mosarinco.Tests
             F<SaveFileDialog>("saveFileDialog").FileName = file;
             Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
             Assert.Equal("MOSARINCO0003", File.ReadAllLines(file)[0]);
+            // A place that can't be written says why and keeps the project open.
+            F<SaveFileDialog>("saveFileDialog").FileName = Path.Combine(Ui.NewPath(""), "x.mosar");
+            Assert.Equal(2, Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save").Count);
+            Assert.True(HasProject);
 
             Layers[0].SetNode(3, 1, 2, 3, 4, 5);
             Click("saveProjectToolStripMenuItem");

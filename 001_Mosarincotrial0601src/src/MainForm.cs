@@ -866,18 +866,25 @@ namespace Mosarinco
         /// <param name="fname">ファイル名</param>
         private void SaveProject(string fname)
         {
-            using (StreamWriter sw = new StreamWriter(fname, false))
+            try
             {
-                sw.WriteLine(UNIQUESTRING);
-                sw.WriteLine("# Mosarinco, Copyright(C)Sample Author");
-                sw.WriteLine(imageFolder);
-                sw.WriteLine(layers.Count);
-                foreach (MosLayer l in layers)
+                using (StreamWriter sw = new StreamWriter(fname, false))
                 {
-                    sw.Write(l.ToString());
+                    sw.WriteLine(UNIQUESTRING);
+                    sw.WriteLine("# Mosarinco, Copyright(C)Sample Author");
+                    sw.WriteLine(imageFolder);
+                    sw.WriteLine(layers.Count);
+                    foreach (MosLayer l in layers)
+                    {
+                        sw.Write(l.ToString());
+                    }
+                    projectFile = fname;
+                    this.saveProjectToolStripMenuItem.Enabled = true;
                 }
-                projectFile = fname;
-                this.saveProjectToolStripMenuItem.Enabled = true;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, "ERROR : Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
