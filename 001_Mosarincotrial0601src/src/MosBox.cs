@@ -156,9 +156,10 @@ namespace Mosarinco
                         {
                             Point p = new Point(j * info.size + half, i * info.size + half);
                             Color c = src.GetPixel(Math.Min(Math.Max(0, p.X), image.Width - 1), Math.Min(Math.Max(0, p.Y), image.Height - 1));
-                            Brush brush = new Pen(c).Brush;
+                            Brush brush = new SolidBrush(c);
                             Rectangle rc = new Rectangle(j * info.size, i * info.size, info.size, info.size);
                             g.FillRectangle(brush, Rectangle.Intersect(rc, srcr));
+                            brush.Dispose();
                         }
                     }
                 }
@@ -271,22 +272,22 @@ namespace Mosarinco
                                           info.rect.Width / 2f * sr, info.rect.Height / 2f * cr, info.rect.Top + info.rect.Height / 2 };
                 if (info.type == 0)
                 {
-                    g.DrawPolygon(new Pen(info.layer == this.layer ? Color.Red : Color.Blue), AffineTransformation(polyRect, am));
+                    g.DrawPolygon(info.layer == this.layer ? Pens.Red : Pens.Blue, AffineTransformation(polyRect, am));
                 }
                 else
                 {
-                    g.DrawPolygon(new Pen(info.layer == this.layer ? Color.Red : Color.Blue), AffineTransformation(polyOval, am));
+                    g.DrawPolygon(info.layer == this.layer ? Pens.Red : Pens.Blue, AffineTransformation(polyOval, am));
                 }
             }
             else
             {
                 if (info.type == 0)
                 {
-                    g.DrawRectangle(new Pen(info.layer == this.layer ? Color.Red : Color.Blue), r);
+                    g.DrawRectangle(info.layer == this.layer ? Pens.Red : Pens.Blue, r);
                 }
                 else
                 {
-                    g.DrawEllipse(new Pen(info.layer == this.layer ? Color.Red : Color.Blue), r);
+                    g.DrawEllipse(info.layer == this.layer ? Pens.Red : Pens.Blue, r);
                 }
             }
         }
