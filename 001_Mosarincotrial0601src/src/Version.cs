@@ -40,6 +40,7 @@ namespace Mosarinco
 			{
 				components.Dispose();
 			}
+			if (disposing) picIcon.Image.Dispose();
 			base.Dispose(disposing);
 		}
 

@@ -17,6 +17,7 @@ namespace MosarincoPlus
 			{
 				components.Dispose();
 			}
+			if (disposing) picIcon.Image.Dispose();
 			base.Dispose(disposing);
 		}
 
