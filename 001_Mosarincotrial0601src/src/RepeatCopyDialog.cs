@@ -131,9 +131,9 @@ namespace Mosarinco
 				}
 				owner.RepeatCopyMethod();
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				MessageBox.Show("Input error", "ERROR - " + Text, 
+				MessageBox.Show(ex is FormatException || ex is OverflowException ? "Input error" : ex.Message, "ERROR - " + Text, 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
