@@ -384,6 +384,10 @@ namespace MosarincoPlus.Tests
             {
                 Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save");
                 Assert.True(F<ToolStripItem>("saveProjectToolStripMenuItem").Enabled);
+                // A place that can't be written says why and keeps the project open.
+                F<SaveFileDialog>("saveFileDialog").FileName = Path.Combine(Ui.NewPath(""), "x.mosar");
+                Assert.Equal(2, Ui.Modal(() => Click("saveAsProjectToolStripMenuItem"), "Save").Count);
+                Assert.NotNull(Project);
                 xml.Load(file);
                 Assert.Equal("1001", xml.DocumentElement.GetAttribute("version"));
                 Assert.Equal(Project.ImageFolder, xml.SelectSingleNode("/mosarinco/directory").InnerText);

@@ -221,8 +221,15 @@ namespace MosarincoPlus
             System.Windows.Forms.DialogResult result = saveFileDialog.ShowDialog();
             if (result == System.Windows.Forms.DialogResult.OK)
             {
-                project.SaveAsProject(saveFileDialog.FileName);
-                this.saveProjectToolStripMenuItem.Enabled = project.IsAbleToOverwrite();
+                try
+                {
+                    project.SaveAsProject(saveFileDialog.FileName);
+                    this.saveProjectToolStripMenuItem.Enabled = project.IsAbleToOverwrite();
+                }
+                catch (Exception ex)
+                {
+                    MosLanguage.ShowError(ex.Message, "ERROR : " + MosLanguage.FileSave + "/" + MosLanguage.FileSaveAs);
+                }
             }
         }
 
