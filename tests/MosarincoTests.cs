@@ -232,6 +232,9 @@ namespace Mosarinco.Tests
             Assert.Equal("4:0,0,8,8,0 5:2,2,9,9,0 6:0,0,8,8,0 7:2,2,9,9,0", string.Join(" ", new[] { Node(4), Node(5), Node(6), Node(7) }));
             Assert.True(d.IsDisposed);
             Assert.Null(F<RepeatCopyDialog>("rcDialog"));
+            // A target inside the source copies the source as it was.
+            Ui.Get<Button>(RepeatCopy("0", "2", "1", "1"), "btnOK").PerformClick();
+            Assert.Equal("1:0,0,8,8,0 2:2,2,9,9,0", Node(1) + " " + Node(2));
         }
 
         [Fact]
