@@ -1235,7 +1235,7 @@ namespace Mosarinco
                 MosNode node = layers[layer].GetThisFrameNode(rcDialog.srcStartFrame + i);
                 if (node != null)
                 {
-                    srcNodes.Add(new MosNode(node.frame, node.left, node.top, node.right, node.bottom, node.rotation));
+                    srcNodes.Add(node.Clone());
                     if (rcDialog.onlyFirst)
                     {
                         break;
